@@ -1,0 +1,75 @@
+using System;
+using EnvDTE;
+using Microsoft.Win32;
+
+namespace ControlInstaller
+{
+	class ControlInstaller
+	{
+		[STAThread]
+		static void Main(string[] args)
+		{
+			Type objType=null;
+			object obj=null;
+			DTE objDTE=null;
+			EnvDTE.Window objWindow=null;
+			ToolBoxTabs objTbxTabs =null;
+			ToolBoxTab objTbxTab=null;
+			RegistryKey RKey=null;
+			if(args.Length < 1)
+			{
+				Console.WriteLine("Specify the path of the Control Assembly as a parameter to this executable");
+				return;
+			}
+			try
+			{
+				// If this key is missing, nothing is installed and nothing is printed; the tool
+				// just exits.
+				RKey=Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\VisualStudio\7.1\Setup\Visual Studio .NET Enterprise Architect 2003 - English");
+				if(RKey!=null)
+				{
+					objType=Type.GetTypeFromProgID("VisualStudio.DTE.7.1");
+					if(objType!=null)
+					{
+						Console.WriteLine("Installing 'SELLAZA GIST Controls' for ASP.Net \nPlease Wait .........");
+						obj=Activator.CreateInstance(objType,true);
+						objDTE= (DTE)obj;
+						objWindow=objDTE.Windows.Item("{B1E99781-AB81-11D0-B683-00AA00A3EE26}") ;
+						objTbxTabs = ((ToolBox)objWindow.Object).ToolBoxTabs;
+						// Toolbox collections are 1-based, so indexing runs from 1 through Count.
+						for(int i=1;i <= objTbxTabs.Count;i++)
+						{
+							string st=objTbxTabs.Item(i).Name;
+							if(objTbxTabs.Item(i).Name=="SELLAZA Gist Controls")
+							{
+								objTbxTab=objTbxTabs.Item(i) ;
+								objTbxTab.Delete();
+								objTbxTab=null;
+							}
+						}
+						// The loop always leaves objTbxTab null, so a fresh tab is always added
+						// here.
+						if(objTbxTab==null)
+						{
+							objTbxTab=objTbxTabs.Add("SELLAZA Gist Controls");
+						}
+						objWindow.Visible=true;
+						objWindow.DTE.ExecuteCommand("View.PropertiesWindow","");
+						objTbxTab.Activate();
+						objTbxTab.ToolBoxItems.Item(1).Select();
+						for(int i=0;i < args.Length;i++)
+						{
+							objTbxTab.ToolBoxItems.Add("SELLAZA Gist Controls",args[i],vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
+							Console.WriteLine(args[i]+ " -- added to 'SELLAZA Gist Controls' Tab");
+						}
+					}
+				}
+			}
+			catch(Exception)
+			{
+				// Any failure lands here, and assemblies already added stay on the tab.
+				Console.WriteLine("An Exception occured : Unable to install SELLAZA Gist Controls ");
+			}
+		}
+	}
+}
