@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.IO;
 
 namespace Tests
 {
@@ -7,14 +8,17 @@ namespace Tests
     /// </summary>
     static class Mono
     {
-        public static string Run(string exe, string args)
+        public static string Run(string exe, string args, string unsetVariable = null)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("mono", System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, exe) + " " + args);
+            ProcessStartInfo psi = new ProcessStartInfo("mono", Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, exe) + " " + args);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            if (unsetVariable != null)
+                psi.EnvironmentVariables.Remove(unsetVariable);
             using (Process p = Process.Start(psi))
             {
-                string output = p.StandardOutput.ReadToEnd();
+                string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
                 p.WaitForExit();
                 return output;
             }

@@ -2,10 +2,12 @@
 # Builds every part and runs all the tests under Mono: bash tests/run.sh
 set -euo pipefail
 cd "$(dirname "$0")/.."
+make -s -C stubs
 dotnet build SellazaGist.sln -nologo -v q
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 # Mono's registry for LocalMachine, fresh for each run, so that tests write no machine keys
 export MONO_REGISTRY_PATH=$(mktemp -d)
+export LD_LIBRARY_PATH=$PWD/stubs
 cd tests/bin/Debug/net48
 set +e
 mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Tests.dll -noshadow | tee /dev/stderr > xunit.out
