@@ -8,6 +8,14 @@ packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages:
 # Mono's registry for LocalMachine, fresh for each run, so that tests write no machine keys
 export MONO_REGISTRY_PATH=$(mktemp -d)
 export LD_LIBRARY_PATH=$PWD/stubs
+# The Windows Forms dialogs need a display
+if [ -z "${DISPLAY:-}" ]; then
+  Xvfb :99 -nolisten tcp >/dev/null 2>&1 &
+  xvfb=$!
+  trap 'kill $xvfb' EXIT
+  export DISPLAY=:99
+  sleep 1
+fi
 cd tests/bin/Debug/net48
 set +e
 mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Tests.dll -noshadow | tee /dev/stderr > xunit.out

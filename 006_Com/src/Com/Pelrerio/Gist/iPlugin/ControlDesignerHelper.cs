@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
+using Process = System.Diagnostics.Process;
 using EnvDTE;
 
 namespace Com.Pelrerio.Gist.iPlugin
