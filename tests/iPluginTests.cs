@@ -181,6 +181,37 @@ namespace Tests
         }
 
         /// <summary>
+        /// The design host's part: a container whose sites are in design mode.
+        /// </summary>
+        class DesignContainer : System.ComponentModel.Container
+        {
+            protected override ISite CreateSite(IComponent c, string name) { return new DesignSite { Component = c, Container = this, Name = name }; }
+        }
+
+        class DesignSite : ISite
+        {
+            public IComponent Component { get; set; }
+            public IContainer Container { get; set; }
+            public bool DesignMode { get { return true; } }
+            public string Name { get; set; }
+            public object GetService(Type serviceType) { return null; }
+        }
+
+        [Fact]
+        public void AtDesignTimeThePageControlListComesFromTheSitesContainer()
+        {
+            DesignContainer container = new DesignContainer();
+            iPluginCtrl ctrl = new iPluginCtrl { ID = "IPluginCtrl1" };
+            container.Add(new System.Web.UI.WebControls.TextBox { ID = "txtName" });
+            container.Add(ctrl);
+            container.Add(new System.Web.UI.WebControls.Button { ID = "Button1" });
+            ctrl.ControlsToEnable = new[] { "txtName" };
+            Assert.Equal(new[] { "txtName" }, ctrl.ControlsToEnable);
+            Assert.Equal(new object[] { "txtName", "Button1" }, iPluginCtrl.GetPageControlList().ToArray());
+            Assert.Equal(new[] { "txtName" }, iPluginCtrl.GetControlsToEnableList());
+        }
+
+        /// <summary>
         /// As a user clicks an item: the list takes the focus, then the item alone is selected.
         /// </summary>
         static void Select(System.Windows.Forms.ListBox list, int index)
