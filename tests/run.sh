@@ -7,12 +7,13 @@ dotnet build SellazaGist.sln -nologo -v q
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 # Mono's registry for LocalMachine, fresh for each run, so that tests write no machine keys
 export MONO_REGISTRY_PATH=$(mktemp -d)
+trap 'rm -rf "$MONO_REGISTRY_PATH"' EXIT
 export LD_LIBRARY_PATH=$PWD/stubs
 # The Windows Forms dialogs need a display
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :99 -nolisten tcp >/dev/null 2>&1 &
   xvfb=$!
-  trap 'kill $xvfb' EXIT
+  trap 'kill $xvfb; rm -rf "$MONO_REGISTRY_PATH"' EXIT
   export DISPLAY=:99
   sleep 1
 fi
