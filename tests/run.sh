@@ -19,7 +19,7 @@ if [ -z "${DISPLAY:-}" ]; then
 fi
 cd tests/bin/Debug/net48
 set +e
-mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Tests.dll -noshadow | tee /dev/stderr > xunit.out
+mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Tests.dll -noshadow | tee xunit.out
 rc=${PIPESTATUS[0]}
 # The plain closing line: N passed, N failed
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' xunit.out |
