@@ -18,9 +18,9 @@ namespace Tests
     /// </summary>
     public class iPluginTests
     {
-        static iPluginCtrl PlaceOnPage(out Page page)
+        static iPluginCtrl PlaceOnPage()
         {
-            page = new Page();
+            Page page = new Page();
             HtmlForm form = new HtmlForm();
             page.Controls.Add(form);
             foreach (string id in new[] { "txtName", "txtAddress", "txtTaluka" })
@@ -33,8 +33,7 @@ namespace Tests
         [Fact]
         public void ConfiguredControlRendersItsObjectsAndScript()
         {
-            Page page;
-            iPluginCtrl ctrl = PlaceOnPage(out page);
+            iPluginCtrl ctrl = PlaceOnPage();
             ctrl.CABPATH = "./IE/CAB/";
             ctrl.LPKPATH = "./IE/";
             ctrl.ControlsToEnable = new[] { "txtName", "txtTaluka" };
@@ -142,8 +141,7 @@ namespace Tests
         [Fact]
         public void ControlsToEnableDialogMovesTheNamesAsItsButtonsSay()
         {
-            Page page;
-            iPluginCtrl ctrl = PlaceOnPage(out page);
+            iPluginCtrl ctrl = PlaceOnPage();
             ctrl.ControlsToEnable = new[] { "txtAddress", "txtOld" };
             // the property browser reads the value it hands to the editor
             object value = TypeDescriptor.GetProperties(ctrl)["ControlsToEnable"].GetValue(ctrl);
