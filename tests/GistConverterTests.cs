@@ -35,6 +35,7 @@ namespace Tests
             string isfoc = new Converter().ConvertToIsfoc("ab" + Ka + atr + "A" + Ka + "xy" + atr + "B" + Ka + atr + "B" + Utility.INV, "Devanagari");
             // The stretch in no script has no converter and adds nothing
             Assert.Equal("ab\u0094\u0094", isfoc);
+            Assert.Equal("ab", new Converter().ConvertToIsfoc("a" + Utility.INV + Utility.INV + "b", "Devanagari"));
         }
 
         [Fact]
@@ -86,6 +87,8 @@ namespace Tests
             Assert.Equal("Devanagari", u.getScript('r'));
             Assert.True(u.isLToR("Devanagari"));
             Assert.True(u.isLToR(null));
+            Assert.True(u.isScriptAvailable("Devanagari"));
+            Assert.False(u.isScriptAvailable("Tamil"));
             string[] saved = (string[])FontInit.strScr.Clone();
             char[] savedAtr = (char[])FontInit.strScrAtr.Clone();
             try

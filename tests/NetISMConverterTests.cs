@@ -64,6 +64,8 @@ namespace Tests
             // a glyph code that has no ISCII code
             Assert.Equal("NetISMConverter : Unable To Convert", Assert.Throws<NetISMConverterException>(() => cv.IsfocToIscii("\u00a0", "DVBW")).Message);
             Assert.Equal("NetISMConverter : Unable To Convert", Assert.Throws<NetISMConverterException>(() => cv.ISCII_To_Unicode("ab", "XXXX")).Message);
+            // a lone UTF-8 continuation byte
+            Assert.Equal("NetISMConverter : UTF8ToUnicode Conversion Failed ", Assert.Throws<NetISMConverterException>(() => cv.ConvertUTF8ToUnicode("\u00a4")).Message);
             Assert.Contains("NetISMConverter : Main Conversion Assembly(ismapi) not found", Mono.Run("NetISMConverter.exe", "ab", "LD_LIBRARY_PATH"));
         }
 

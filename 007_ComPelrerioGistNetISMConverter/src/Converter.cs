@@ -732,9 +732,7 @@ namespace Com.Pelrerio.Gist.NetISMConverter
 				retVal=UTF8ToUnicode(UTFToConvert,nStart,nEnd,nUNIBuf,buf_size,ref nNoOfCharsConverted);
 				if(retVal<=0)
 				{
-					// The message names the opposite direction, but this branch is reached only
-					// when UTF8ToUnicode fails.
-					throw new NetISMConverterException("NetISMConverter : UnicodeToUTF8 Conversion Failed ");
+					throw new NetISMConverterException("NetISMConverter : UTF8ToUnicode Conversion Failed ");
 				}
 			}
 			catch(DllNotFoundException)

@@ -84,7 +84,7 @@ namespace Com.Pelrerio.Gist.Converters
             {
                 if (stringBuf[i] == ch)
                 {
-                    stringBuf.Remove(i, 1);
+                    stringBuf.Remove(i--, 1);
                     size = stringBuf.Length;
                 }
             }

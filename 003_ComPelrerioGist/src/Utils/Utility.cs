@@ -20,13 +20,16 @@ namespace Com.Pelrerio.Gist.Utils
         /// m_defScriptChar is still its default while this lookup runs, so a default name missing
         /// from the table would give that value back.
         /// </summary>
-        public Utility() { m_defScriptChar = findScriptChar(m_defScriptName); }
+        public Utility()
+        {
+            m_defScriptChar = findScriptChar(m_defScriptName);
+            m_scriptAvailableArr = new Converter().getScripts();
+        }
 
         string[] getScriptsAvailable() { return m_scriptAvailableArr; }
 
         public bool isScriptAvailable(string script)
         {
-            // Throws if m_scriptAvailableArr was never assigned.
             for (int i = 0; i < m_scriptAvailableArr.GetLength(0); i++)
                 if (m_scriptAvailableArr[i].Equals(script)) return true;
             return false;
