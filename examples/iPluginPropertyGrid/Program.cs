@@ -33,6 +33,8 @@ namespace iPluginPropertyGrid
             window.Text = "iPluginCtrl properties";
             PropertyGrid grid = new PropertyGrid();
             grid.Dock = DockStyle.Fill;
+            // Mono's grid drops the category "iPlugin", which holds a property of that name
+            grid.PropertySort = PropertySort.Alphabetical;
             grid.SelectedObject = ctrl;
             window.Controls.Add(grid);
             Application.Run(window);
