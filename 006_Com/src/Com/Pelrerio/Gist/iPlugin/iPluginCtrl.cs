@@ -193,14 +193,15 @@ namespace Com.Pelrerio.Gist.iPlugin
         protected override void Render(HtmlTextWriter writer)
         {
             iPluginInfo objiPluginInfo = new iPluginInfo();
-            string strCABName = objiPluginInfo.getFontInstallerCABName(GetIPluginLanguage());
+            string strLanguage = GetIPluginLanguage();
+            string strCABName = objiPluginInfo.getFontInstallerCABName(strLanguage);
             string strID = ClientID;
 
             writer.Write("<OBJECT id=\"" + strID + "_Lpk\" classid=\"clsid:5220cb21-c88d-11cf-b347-00aa00a28331\" VIEWASTEXT>"
                 + "<PARAM NAME=\"LPKPath\" VALUE=\"" + LPKPATH + "iPlugin.lpk\"></OBJECT>\r\n");
             writer.Write("<OBJECT id=\"" + strID + "\" codeBase=\"" + CABPATH + "iPlugin.Cab\" height=\"0\" width=\"0\" VIEWASTEXT></OBJECT>\r\n");
             writer.Write("<OBJECT id=\"FontInstaller1\" style=\"LEFT: 0px; TOP: 0px\" codeBase=\"" + CABPATH + strCABName
-                + "\" height=\"0\" width=\"0\" classid=\"CLSID:" + objiPluginInfo.getFontInstallerCLSID(GetIPluginLanguage(), 0) + "\" VIEWASTEXT></OBJECT>\r\n");
+                + "\" height=\"0\" width=\"0\" classid=\"CLSID:" + objiPluginInfo.getFontInstallerCLSID(strLanguage, 0) + "\" VIEWASTEXT></OBJECT>\r\n");
 
             StringBuilder sbScript = new StringBuilder();
             sbScript.Append("<script language='javascript'>\r\nfunction " + strID + "_Init()\r\n{\r\n");
