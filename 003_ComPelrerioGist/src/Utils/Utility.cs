@@ -182,7 +182,7 @@ namespace Com.Pelrerio.Gist.Utils
             while ((iPos = isciiText.IndexOf(INV, iPos + 1)) > -1)
                 if (iPos < isciiText.Length - 1)
                 {
-                    sb.Remove(iPos, 1);
+                    sb.Remove(iPos--, 1);
                     isciiText = sb.ToString();
                 }
 
@@ -250,8 +250,8 @@ namespace Com.Pelrerio.Gist.Utils
              */
             iPos = -1;
             // Attributes of scripts not listed as available are swapped for the default script's
-            // attribute; this reads iPos+1 without a length check, so a trailing ATR throws.
-            while((iPos = isciiText.IndexOf(ATR,iPos+1)) > -1)
+            // attribute; a trailing ATR has none and is left as it is.
+            while((iPos = isciiText.IndexOf(ATR,iPos+1)) > -1 && iPos + 1 < isciiText.Length)
             {
                 char ch = isciiText[iPos+1];
                 if(isScriptAvailable( getScript(ch) ) == false)
