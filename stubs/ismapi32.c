@@ -34,7 +34,7 @@ static const unsigned short dev[ISC_LAST - ISC_FIRST + 1] = {
 
 /* The script mnemonics the pages pass; their first two letters name the script. */
 static const char *mnemonics[] = {"SDW", "DVI", "TLI", "KNI", "DVBW", "ASBW", "BNBW", "GJBW", "KNBW",
-    "MLBW", "ORBW", "PNBW", "TMBW", "TLBW", "DVBI", "GJBI", "TM01", 0};
+    "MLBW", "ORBW", "PNBW", "TMBW", "TLBW", "DVBI", "GJBI", "TL01", 0};
 static const struct { const char *key; unsigned int block; } scripts[] = {
     {"DV", 0x900}, {"SD", 0x900}, {"AS", 0x980}, {"BN", 0x980}, {"PN", 0xA00}, {"GJ", 0xA80},
     {"OR", 0xB00}, {"TM", 0xB80}, {"TL", 0xC00}, {"KN", 0xC80}, {"ML", 0xD00}, {0, 0}};

@@ -10,23 +10,25 @@ namespace Tests
     {
         /// <summary>
         /// Data entry with ISFOC glyphs of the stand-in's table, then ConvertPage: ISCII, ISFOC and
-        /// back; a box left empty stays empty.
+        /// back; a box left empty stays empty, an '&' stays in its box, and another user's
+        /// ConvertPage in between changes nothing.
         /// </summary>
         static void EnterAndConvert(Site site, string page, string font)
         {
-            string location = site.Submit(page, "Button1", "txtName", "ab \u00da\u00d4", "txtAddress", "", "txtTaluka", "\u00d9");
-            Assert.Equal("/ConvertPage.aspx?txtName=ab \u00da\u00d4&txtAddress=&txtTaluka=\u00d9&font=" + font, location);
+            string location = site.Submit(page, "Button1", "txtName", "ab & \u00da\u00d4", "txtAddress", "", "txtTaluka", "\u00d9");
+            Assert.Equal("/ConvertPage.aspx?txtName=ab+%26+%c3%9a%c3%94&txtAddress=&txtTaluka=%c3%99&font=" + font, location);
             string convert = site.Get(Site.Follow(location));
-            Assert.Contains("value=\"ab \u00c6\u00cc\" name=\"TextBox1\"", convert);
+            Assert.Contains("value=\"ab &amp; \u00c6\u00cc\" name=\"TextBox1\"", convert);
             Assert.Contains("<input type=\"text\" name=\"TextBox2\"", convert);
             Assert.Contains("value=\"\u00c7\" name=\"TextBox3\"", convert);
+            site.Get("ConvertPage.aspx?txtName=x&font=KNI-TTUma");
             string isfoc = site.Submit(convert, "Button1");
-            Assert.Contains("value=\"ab \u00da\u00d4\" name=\"TextBox1\"", isfoc);
+            Assert.Contains("value=\"ab &amp; \u00da\u00d4\" name=\"TextBox1\" id=\"TextBox1\" style=\"font-family:" + font + ";\"", isfoc);
             Assert.Contains("<span id=\"Label1\">ISFOC Data</span>", isfoc);
             Assert.Contains("value=\"Convert To ISCII\"", isfoc);
             Assert.Contains("<input type=\"text\" name=\"TextBox2\"", isfoc);
             string iscii = site.Submit(isfoc, "Button1");
-            Assert.Contains("value=\"ab \u00c6\u00cc\" name=\"TextBox1\"", iscii);
+            Assert.Contains("value=\"ab &amp; \u00c6\u00cc\" name=\"TextBox1\"", iscii);
             Assert.Contains("<span id=\"Label1\">ISCII Data</span>", iscii);
             Assert.Contains("value=\"Convert To ISFOC\"", iscii);
         }
@@ -43,6 +45,7 @@ namespace Tests
                 Assert.Contains("document.getElementById('txtTaluka').onfocus", page);
                 Assert.Contains("name=\"txtName\" id=\"txtName\" style=\"font-family:DVI-TTYogesh;font-size:16pt;\"", page);
                 EnterAndConvert(site, page, "DVI-TTYogesh");
+                Assert.Contains("NetISMConverter : Incorrect Script Mnemonic", site.Get("ConvertPage.aspx?txtName=ab&font=AB"));
             }
         }
 
@@ -57,9 +60,10 @@ namespace Tests
                 Assert.Contains("IPlugin1.Script\t= 'Tamil';", page);
                 Assert.Contains("IPlugin1.KeyBoard\t=  'PHONETIC';", page);
                 Assert.Contains("onfocus=\"iPluginEnable()\"", page);
-                EnterAndConvert(site, page, "TMBW-TTValluvar");
-                // the page keeps the language in a static field: this comes after the post
+                // another user's page before this user's post
                 Assert.Contains("Urdu is not supported by this sample", site.Get("iPlDataEntry.aspx?kbdType=INSCRIPT&Scripts=Urdu"));
+                EnterAndConvert(site, page, "TMBW-TTValluvar");
+                Assert.Contains("font-family:TL01-TTHemalatha;", site.Get("iPlDataEntry.aspx?kbdType=INSCRIPT&Scripts=Telugu01"));
                 int status;
                 site.Get("Sample.aspx", out status);
                 Assert.Equal(200, status);

@@ -17,14 +17,14 @@ namespace DotNet11 {
         protected System.Web.UI.WebControls.Button Button1;
         protected System.Web.UI.WebControls.Label Label1;
         /// <summary>
-        /// Static, so this toggle, the converter, font and mnemonic are shared by every user and
-        /// request of the application, not kept per page.
+        /// The toggle, font and mnemonic are kept in the page's view state, so each user's page
+        /// keeps its own across postbacks.
         /// </summary>
-        static int convertClicked=0;
+        int convertClicked { get { return (int)ViewState["convertClicked"]; } set { ViewState["convertClicked"] = value; } }
         
-        static private Converter objConverter;
-        static string FontApplied = "";
-        static string strMnemonic = "";
+        private Converter objConverter = new Converter();
+        string FontApplied { get { return (string)ViewState["FontApplied"]; } set { ViewState["FontApplied"] = value; } }
+        string strMnemonic { get { return (string)ViewState["strMnemonic"]; } set { ViewState["strMnemonic"] = value; } }
         
         protected System.Web.UI.WebControls.HyperLink HyperLink1;
         protected System.Web.UI.WebControls.Label Label2;
@@ -39,13 +39,12 @@ namespace DotNet11 {
 
             if (!IsPostBack) {
                 convertClicked=0;
-                objConverter=new Converter();
                 TextBox1.Font.Name = "Courier New";
                 TextBox2.Font.Name = "Courier New";
                 TextBox3.Font.Name = "Courier New";
-                FontApplied = Request.Params["font"];
+                FontApplied = Request.Params["font"] ?? "";
                 // Known prefixes give a three-letter mnemonic; any other font name takes its first
-                // four characters, so a font name shorter than four throws.
+                // four characters, or all of a shorter one.
                 if (FontApplied.StartsWith("SDW")) 
                     strMnemonic = "SDW";
                 else
@@ -58,7 +57,7 @@ namespace DotNet11 {
                     if (FontApplied.StartsWith("KNI")) 
                     strMnemonic = "KNI";                
                 else 
-                    strMnemonic=FontApplied.Substring(0, 4);
+                    strMnemonic=FontApplied.Substring(0, Math.Min(4, FontApplied.Length));
                   
               				
 				// Fields are read from the query string, not from the posted boxes.

@@ -15,10 +15,10 @@ namespace iPluginUsrCtrlSample
 	{
 		protected System.Web.UI.HtmlControls.HtmlForm frmData;
 		/// <summary>
-		/// Static, so the keyboard and language are shared across all users of the application.
+		/// Read from the query string on first load, for this request alone.
 		/// </summary>
-		private static string keyboard;
-		private static string language;
+		private string keyboard;
+		private string language;
 		protected System.Web.UI.WebControls.Label ErrorMsg;
 		protected System.Web.UI.WebControls.TextBox txtName;
 		protected System.Web.UI.WebControls.TextBox txtAddress;
@@ -87,10 +87,9 @@ namespace iPluginUsrCtrlSample
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			// Values are concatenated into the URL without encoding, so characters such as & or #
-			// in the text split or cut the parameters; the plugin font goes along so ConvertPage
-			// can pick the mnemonic.
-			Response.Redirect("ConvertPage.aspx?txtName=" + this.txtName.Text + "&txtAddress=" + this.txtAddress.Text + "&txtTaluka=" + this.txtTaluka.Text + "&font=" + IPluginCtrl2.FONT);
+			// Values are URL-encoded, so characters such as & or # in the text stay in their
+			// parameter; the plugin font goes along so ConvertPage can pick the mnemonic.
+			Response.Redirect("ConvertPage.aspx?txtName=" + Server.UrlEncode(this.txtName.Text) + "&txtAddress=" + Server.UrlEncode(this.txtAddress.Text) + "&txtTaluka=" + Server.UrlEncode(this.txtTaluka.Text) + "&font=" + IPluginCtrl2.FONT);
 		}
 	}
 }

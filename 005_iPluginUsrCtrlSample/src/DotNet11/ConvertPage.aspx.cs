@@ -19,10 +19,11 @@ namespace DotNet11
 		protected System.Web.UI.WebControls.TextBox TextBox3;
 		protected System.Web.UI.WebControls.Button Button1;
 		protected System.Web.UI.WebControls.Label Label1;
-		static int convertClicked = 0;
-        static Converter objConverter;
-		static string FontApplied="" ;
-		static string strMnemonic="";
+		// Kept in the page's view state, so each user's page keeps its own toggle, font and mnemonic.
+		int convertClicked { get { return (int)ViewState["convertClicked"]; } set { ViewState["convertClicked"] = value; } }
+        Converter objConverter = new Converter();
+		string FontApplied { get { return (string)ViewState["FontApplied"]; } set { ViewState["FontApplied"] = value; } }
+		string strMnemonic { get { return (string)ViewState["strMnemonic"]; } set { ViewState["strMnemonic"] = value; } }
 		/// <summary>
 		/// NOTE: This variable will be used by the Web Desiner
 		/// </summary>
@@ -40,11 +41,10 @@ namespace DotNet11
 			{
 				convertClicked=0;
 
-                objConverter = new Converter();
 				TextBox1.Font.Name ="Courier New";
 				TextBox2.Font.Name ="Courier New";
 				TextBox3.Font.Name ="Courier New";
-				FontApplied=Request.Params["font"];
+				FontApplied=Request.Params["font"] ?? "";
 				if(FontApplied.StartsWith("SDW"))
 					strMnemonic = "SDW";
 				else if(FontApplied.StartsWith("DVI"))
@@ -54,7 +54,7 @@ namespace DotNet11
 				else if(FontApplied.StartsWith("KNI"))
 					strMnemonic = "KNI";
 				else
-					strMnemonic = FontApplied.Substring(0, 4);
+					strMnemonic = FontApplied.Substring(0, Math.Min(4, FontApplied.Length));
 
 				TextBox1.Text = objConverter.IsfocToIscii(Request.Params["txtName"], strMnemonic);
 				TextBox2.Text = objConverter.IsfocToIscii(Request.Params["txtAddress"],strMnemonic);

@@ -24,8 +24,9 @@ namespace iPluginUsrCtrlSample
 		String g_sFontInstallerName ="";
 		String g_sAppliedFontName ="";
 
-		private static string keyboard;
-		private static string language;
+		// Kept in the page's view state, so a postback keeps this user's language and keyboard.
+		private string keyboard { get { return (string)ViewState["keyboard"]; } set { ViewState["keyboard"] = value; } }
+		private string language { get { return (string)ViewState["language"]; } set { ViewState["language"] = value; } }
 
 		protected System.Web.UI.WebControls.Literal ltrFontInstallerObjTag;
 
@@ -100,6 +101,8 @@ namespace iPluginUsrCtrlSample
 			string sCLSID="";
 			string sMnemonicString="";
 
+			if(sLanguage == null)
+				return false;
 			sLanguage=sLanguage.ToUpper();
 			bool bStatus=false;
 
@@ -206,7 +209,7 @@ namespace iPluginUsrCtrlSample
 			else if(sLanguage == 	"Telugu01".ToUpper())
 			{
 				sScriptName		=	"TlPlugin.exe";
-				sMnemonicString =	"TM01-TTValluvar";
+				sMnemonicString =	"TL01-TTHemalatha";
 				sCLSID		=	"1855DBAD-F2D9-4D28-92FC-E90CB90BDD91";
 				sPluginName		=	"TL01Data.cab";
 				bStatus = true;
@@ -300,9 +303,9 @@ namespace iPluginUsrCtrlSample
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("ConvertPage.aspx?txtName=" +txtName.Text+
-								"&txtAddress=" +txtAddress.Text+
-								"&txtTaluka=" +txtTaluka.Text +
+			Response.Redirect("ConvertPage.aspx?txtName=" +Server.UrlEncode(txtName.Text)+
+								"&txtAddress=" +Server.UrlEncode(txtAddress.Text)+
+								"&txtTaluka=" +Server.UrlEncode(txtTaluka.Text) +
 								"&font=" + g_sAppliedFontName);
 
 		}

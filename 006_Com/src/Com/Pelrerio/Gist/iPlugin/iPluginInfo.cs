@@ -65,7 +65,7 @@ namespace Com.Pelrerio.Gist.iPlugin
                         { "DevanagariBI" , "" , "DVBI-TTYogesh" , "AB069B6E-6AF2-4C8C-AD11-7973878BCA5E" , "DVBIData.Cab"} , 
                         { "GujaratiBI" , "TlPlugin.exe" , "GJBI-TTAvantika" , "F311A9E1-BC8C-4537-B685-7E228C983C64" , "GJBIData.cab"} , 
                         // menu driven , requires script based plugin    
-                        { "Telugu01" , "TlPlugin.exe" , "TM01-TTValluvar" , "1855DBAD-F2D9-4D28-92FC-E90CB90BDD91" , "TL01Data.Cab"},
+                        { "Telugu01" , "TlPlugin.exe" , "TL01-TTHemalatha" , "1855DBAD-F2D9-4D28-92FC-E90CB90BDD91" , "TL01Data.Cab"},
                         // script driven
                         { "Sanskrit" , "" , "SDW-TTYogesh" , "EF91E688-99EC-48F2-9DEC-8C71458DD0AE" , "SDData.Cab"},
                         //script driven
