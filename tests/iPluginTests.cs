@@ -76,6 +76,7 @@ namespace Tests
             Assert.Equal("KNIData.Cab", info.getFontInstallerCABName("KannadaI"));
             Assert.Equal("GujaratiBI", info.getScriptName("gjbidata.CAB"));
             Assert.Equal("SDW-TTYogesh", info.getFontToApply("SDData.Cab", 1));
+            Assert.Equal("TL01-TTHemalatha", info.getFontToApply("Telugu01", 0));
             Assert.Equal("inParamInfo", Assert.Throws<ArgumentException>(() => info.getFontInstallerCLSID("Tamil", 2)).ParamName);
             Assert.Equal("inParamInfo", Assert.Throws<ArgumentException>(() => info.getFontToApply("Tamil", 5)).ParamName);
             Assert.Equal("sSearchParam", Assert.Throws<ArgumentException>(() => info.getFontToApply("Urdu", 0)).ParamName);
@@ -136,6 +137,7 @@ namespace Tests
             Assert.Equal("a,b", converter.ConvertTo(new[] { "a", "b" }, typeof(string)));
             Assert.Equal("", converter.ConvertTo(null, typeof(string)));
             Assert.Equal(new[] { "" }, converter.ConvertFrom(""));
+            Assert.Equal(new[] { "a", "b" }, ((InstanceDescriptor)converter.ConvertTo(new[] { "a", "b" }, typeof(InstanceDescriptor))).Invoke());
         }
 
         [Fact]

@@ -66,9 +66,9 @@ namespace Com.Pelrerio.Gist.iPlugin
                     CreateBindCtx(0, out oBindCtx);
                     monikerList[0].GetDisplayName(oBindCtx, null, out strMonikerName);
 
-                    // A matching name starts with the prefix and ends with this process id, so
-                    // only the environment instance hosting this designer is picked.
-                    if ((strMonikerName.StartsWith(left)) && (strMonikerName.EndsWith(right)))
+                    // A matching name starts with the prefix and ends with ':' and this process id,
+                    // so only the environment instance hosting this designer is picked.
+                    if ((strMonikerName.StartsWith(left)) && (strMonikerName.EndsWith(":" + right)))
                     {
                         oprot.GetObject(monikerList[0], out oComObject);
                         _oDTE = (DTE)oComObject;
@@ -124,9 +124,16 @@ namespace Com.Pelrerio.Gist.iPlugin
                 for (int i = 1; i <= prop.Count; i++)
                 {
                     value = "";
-                    if (prop.Item(i).Value != null)
+                    // A property that can't be read in this project type keeps "".
+                    try
                     {
-                        value = prop.Item(i).Value.ToString();
+                        if (prop.Item(i).Value != null)
+                        {
+                            value = prop.Item(i).Value.ToString();
+                        }
+                    }
+                    catch (Exception)
+                    {
                     }
                     string key = prop.Item(i).Name;
                     // Add throws on a repeated name.

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.ComponentModel;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace Com.Pelrerio.Gist.iPlugin
 {
@@ -42,10 +43,15 @@ namespace Com.Pelrerio.Gist.iPlugin
             return base.ConvertFrom(context, culture, value);
         }
 
-        // converts from a string array to a comma delimited string.
-        // other destination types are handled by the base converter.
+        // converts from a string array to a comma delimited string, or to an InstanceDescriptor
+        // that splits that string again. other destination types are handled by the base converter.
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, System.Type destinationType)
         {
+            if (destinationType == typeof(InstanceDescriptor))
+            {
+                return new InstanceDescriptor(typeof(Regex).GetMethod("Split", new Type[] { typeof(string), typeof(string) }),
+                    new object[] { ConvertTo(context, culture, value, typeof(string)), "," });
+            }
             if (destinationType == typeof(string))
             {
                 // Only a string array or null is expected here; other types throw on this cast.

@@ -393,8 +393,9 @@ namespace Com.Pelrerio.Gist.iPlugin
 				this.lstControlsToEnable.Items.Remove(obj);
 			}
 			
-			// Names moved back arrive unselected, so AddBtn has nothing to act on.
+			// Names moved back arrive unselected, so AddBtn has nothing to act on; Add All has.
 			AddBtn.Enabled = false;
+			btnAddAll.Enabled = true;
 
 			if (lstControlsToEnable.Items.Count > 0)
 			{
