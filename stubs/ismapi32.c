@@ -174,29 +174,38 @@ int Iscii2Unicode(const char *InputIscii, unsigned short *nUnicode, int nUnicode
     return len;
 }
 
-/* Unicode to ISCII, the script taken from each code point. isciiLen counts chars, as on Windows;
-   each is at most two UTF-8 bytes and the wrapper's buffer holds two bytes a char. */
+/* Unicode to ISCII, the script taken from each code point. isciiLen is the size of the output
+   buffer, as on Windows; under Mono it holds UTF-8, two bytes for each ISCII code from 0x80. */
 int Unicode2Iscii(const unsigned short *inputUnicode, char *pOutBuffer, int isciiLen)
 {
+    /* The consonants of the nukta letters U+0958..U+095E, which ISCII writes as consonant, nukta */
+    static const unsigned short nukta_cons[] = {0x915, 0x916, 0x917, 0x91C, 0x921, 0x922, 0x92B};
     unsigned char buf[4096];
-    int len = 0, k, c;
+    int len = 0, k, c, nukta;
     for (; *inputUnicode; inputUnicode++) {
         unsigned int cp = *inputUnicode, off = (cp - 0x900) % 0x80 + 0x900;
         c = -1;
+        nukta = 0;
         if (cp < 0x80)
             c = (int)cp;
         else if (cp == 0x964)
             c = ISC_DANDA;
         else if (cp >= 0x900 && cp < 0xD80) {
+            if (off >= 0x958 && off <= 0x95E) {
+                off = nukta_cons[off - 0x958];
+                nukta = 1;
+            }
             for (k = 0; k <= ISC_LAST - ISC_FIRST && c < 0; k++)
                 if (dev[k] == off)
                     c = ISC_FIRST + k;
         }
-        if (c < 0 || len >= isciiLen || len >= (int)sizeof buf)
+        if (c < 0 || len + nukta >= isciiLen || len + nukta >= (int)sizeof buf)
             return -1;
         buf[len++] = (unsigned char)c;
+        if (nukta)
+            buf[len++] = ISC_NUKTA;
     }
-    if (ansi_to_utf8(buf, len, pOutBuffer, isciiLen * 2) < 0)
+    if (ansi_to_utf8(buf, len, pOutBuffer, isciiLen) < 0)
         return -1;
     return len;
 }

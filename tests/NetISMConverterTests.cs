@@ -20,6 +20,8 @@ namespace Tests
             // Tamil: the same ISCII codes in the Tamil block
             Assert.Equal("\u00c2\u00cc\u00db\u00d3\u00e8", cv.UnicodeToISCII("\u0ba4\u0bae\u0bbf\u0bb4\u0bcd"));
             Assert.Equal("\u0ba4\u0bae\u0bbf\u0bb4\u0bcd", cv.ISCII_To_Unicode("\u00c2\u00cc\u00db\u00d3\u00e8", "TMBW"));
+            // a nukta letter takes two ISCII codes, ja and nukta
+            Assert.Equal("\u00ba\u00e9\u00cf\u00da ab", cv.UnicodeToISCII("\u095b\u0930\u093e ab"));
         }
 
         [Fact]
@@ -89,6 +91,11 @@ namespace Tests
                 Assert.Equal("ab", new Converter().IsfocToIscii("ab", "DVBW"));
                 Assert.Equal("ab", new Converter(ConvertMode.IPLUGIN).ISCII_To_Unicode("ab", "DVBW"));
                 Assert.Equal("/usr/bin;/opt/ism/", Environment.GetEnvironmentVariable("Path"));
+                // a key without ApiPath: no folder to add
+                key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\C-DAC\\iPlugin\\ServerComponents", true);
+                key.DeleteValue("ApiPath");
+                key.Close();
+                Assert.Equal("ab", new Converter().IsfocToIscii("ab", "DVBW"));
             }
             finally
             {

@@ -108,10 +108,10 @@ namespace Com.Pelrerio.Gist.NetISMConverter
 					Registry.LocalMachine.OpenSubKey("SOFTWARE\\C-DAC\\iPlugin\\ServerComponents");
 				if(rRegKey !=null)
 				{
-					// A missing value leaves the field null, and null is not equal to an empty
-					// string, so the later checks still take their branches using a null path.
-					strApiPath=(string)rRegKey.GetValue("ApiPath");
-					strConvDllPath=(string)rRegKey.GetValue("dllpath");
+					// A missing value leaves the field empty, so its later step is skipped.
+					strApiPath=(string)rRegKey.GetValue("ApiPath", "");
+					strConvDllPath=(string)rRegKey.GetValue("dllpath", "");
+					rRegKey.Close();
 				}
 				else
 				{
@@ -156,8 +156,9 @@ namespace Com.Pelrerio.Gist.NetISMConverter
 						Registry.LocalMachine.OpenSubKey("SOFTWARE\\C-DAC\\iPlugin\\ServerComponents");
 					if(rRegKey !=null)
 					{
-						strApiPath=(string)rRegKey.GetValue("ApiPath");
-						strConvDllPath=(string)rRegKey.GetValue("dllpath");
+						strApiPath=(string)rRegKey.GetValue("ApiPath", "");
+						strConvDllPath=(string)rRegKey.GetValue("dllpath", "");
+						rRegKey.Close();
 					}
 					else
 					{
@@ -403,8 +404,8 @@ namespace Com.Pelrerio.Gist.NetISMConverter
 		public string UnicodeToISCII(string strUniToConvert)
 		{
 		   
-			// The capacity is twice the input length, but the native call is given only the input
-			// length as the output limit, so at most that many characters can be written.
+			// The capacity is twice the input length, room for letters that take two ISCII codes
+			// (a consonant and nukta), and the native call is given it as the output limit.
 			StringBuilder strIscii = new StringBuilder(strUniToConvert.Length*2);
 			int retVal=0;
 			if(strApiPath!="")
@@ -426,7 +427,7 @@ namespace Com.Pelrerio.Gist.NetISMConverter
 			}
 			try
 			{
-				retVal=Unicode2Iscii(strUniToConvert,strIscii,strUniToConvert.Length);
+				retVal=Unicode2Iscii(strUniToConvert,strIscii,strIscii.Capacity);
 				// Only a negative return counts as failure here, unlike the ISFOC converters,
 				// where 0 and 2 to 5 are errors.
 				if(retVal<0)
