@@ -23,9 +23,9 @@ namespace ControlInstaller
 			}
 			try
 			{
-				// If this key is missing, nothing is installed and nothing is printed; the tool
-				// just exits.
-				RKey=Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\VisualStudio\7.1\Setup\Visual Studio .NET Enterprise Architect 2003 - English");
+				// The setup key of Visual Studio .NET 2003, which holds a key for each edition and
+				// language installed; without it nothing is installed, and the tool says so.
+				RKey=Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\VisualStudio\7.1\Setup");
 				if(RKey!=null)
 				{
 					objType=Type.GetTypeFromProgID("VisualStudio.DTE.7.1");
@@ -64,11 +64,17 @@ namespace ControlInstaller
 						}
 					}
 				}
+				else
+				{
+					Console.WriteLine("Visual Studio .NET 2003 is not installed : Unable to install SELLAZA Gist Controls");
+					Environment.ExitCode = 1;
+				}
 			}
-			catch(Exception)
+			catch(Exception e)
 			{
 				// Any failure lands here, and assemblies already added stay on the tab.
-				Console.WriteLine("An Exception occured : Unable to install SELLAZA Gist Controls ");
+				Console.WriteLine("An Exception occured : Unable to install SELLAZA Gist Controls " + e.Message);
+				Environment.ExitCode = 1;
 			}
 		}
 	}

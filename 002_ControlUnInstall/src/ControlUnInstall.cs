@@ -20,9 +20,9 @@ namespace ControlUnInstall
              
             try
             {
-                key = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Setup\\Visual Studio .NET Enterprise Architect 2003 - English");
-                // Automation is attempted only when this setup key exists; otherwise nothing is
-                // printed at all.
+                key = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Setup");
+                // Automation is attempted only when the setup key of Visual Studio .NET 2003, of
+                // any edition and language, exists; otherwise the tool says so.
                 if (key != null)
                 {
                     objTypeOfProgID = Type.GetTypeFromProgID("VisualStudio.DTE.7.1");                                                        
@@ -64,10 +64,16 @@ namespace ControlUnInstall
                     }
                        
                 }
+                else
+                {
+                    Console.WriteLine("Visual Studio .NET 2003 is not installed : Unable to UnInstall SELLAZA Gist Controls");
+                    Environment.ExitCode = 1;
+                }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                Console.WriteLine("An Exception occured : Unable to UnInstall SELLAZA Gist Controls ");
+                Console.WriteLine("An Exception occured : Unable to UnInstall SELLAZA Gist Controls " + e.Message);
+                Environment.ExitCode = 1;
             }
         }
     }
