@@ -4,8 +4,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 006, the design-time view as far as it runs under Mono: ControlDesignerHelper searches the
-    /// running object table (the stand-in in stubs/) for Visual Studio. iPluginCtrlDesigner itself
+    /// Com.Pelrerio.Gist.iPlugin, the design-time view as far as it runs under Mono:
+    /// ControlDesignerHelper searches the running object table (the stand-in in stubs/) for
+    /// Visual Studio. iPluginCtrlDesigner itself
     /// can't be created here: the constructor of Mono's System.Web.UI.Design.ControlDesigner throws
     /// NotImplementedException.
     /// </summary>

@@ -6,9 +6,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 003: ISCII to ISFOC through FontInit and DevBSc, the transforms and the script look-ups.
-    /// Glyph codes are those of DevBSc's own table: ISCII 0xA1.. from 0x81, 0x8E and 0x9E passed
-    /// over; half forms from 0xD7; the reph 0xFD.
+    /// Com.Pelrerio.Gist: ISCII to ISFOC through FontInit and DevBSc, the transforms and the script
+    /// look-ups. Glyph codes are those of DevBSc's own table: ISCII 0xA1.. from 0x81, 0x8E and 0x9E
+    /// passed over; half forms from 0xD7; the reph 0xFD.
     /// </summary>
     public class GistConverterTests
     {

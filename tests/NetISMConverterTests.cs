@@ -6,7 +6,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 007 through the wrapper and the stand-in engine in stubs/ (on LD_LIBRARY_PATH).
+    /// Com.Pelrerio.Gist.NetISMConverter through the wrapper and the stand-in engine in stubs/ (on
+    /// LD_LIBRARY_PATH).
     /// </summary>
     public class NetISMConverterTests
     {

@@ -3,8 +3,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 004 and 005 end to end over HTTP, each site started on loopback behind nginx with
-    /// mono-fastcgi-server4, and the ISM stand-in.
+    /// DotNet11 and iPluginUsrCtrlSample end to end over HTTP, each site started on loopback behind
+    /// nginx with mono-fastcgi-server4, and the ISM stand-in.
     /// </summary>
     public class WebAppTests
     {
@@ -36,7 +36,7 @@ namespace Tests
         [Fact]
         public void DotNet11DataEntryWithTheControlThenConvertPage()
         {
-            using (Site site = new Site("004_DotNet11/src"))
+            using (Site site = new Site("DotNet11/src"))
             {
                 string page = site.Get("iPlDataEntry.aspx?kbdType=PHONETIC&Scripts=DevanagariI");
                 Assert.Contains("<OBJECT id=\"IPluginCtrl2\" codeBase=\"./IE/CAB/iPlugin.Cab\"", page);
@@ -52,7 +52,7 @@ namespace Tests
         [Fact]
         public void UsrCtrlSampleDataEntrySampleAndGlobal()
         {
-            using (Site site = new Site("005_iPluginUsrCtrlSample/src"))
+            using (Site site = new Site("iPluginUsrCtrlSample/src"))
             {
                 string page = site.Get("iPlDataEntry.aspx?kbdType=PHONETIC&Scripts=Tamil");
                 Assert.Contains("codeBase=\"./IE/CAB/TMData.Cab\"", page);

@@ -13,8 +13,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 006: the iPluginCtrl web control, iPluginInfo, and the two properties with their converters,
-    /// editors and dialogs.
+    /// Com.Pelrerio.Gist.iPlugin: the iPluginCtrl web control, iPluginInfo, and the two properties
+    /// with their converters, editors and dialogs.
     /// </summary>
     public class iPluginTests
     {

@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts one site: bash webhost/start.sh SITE_ROOT (004_DotNet11/src or 005_iPluginUsrCtrlSample/src)
+# Starts one site: bash webhost/start.sh SITE_ROOT (DotNet11/src or iPluginUsrCtrlSample/src)
 # on http://127.0.0.1:$PORT/ (a setting, 8080 when unset), until it is stopped.
 set -eu
 here=$(cd "$(dirname "$0")" && pwd)
