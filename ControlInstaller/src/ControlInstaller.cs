@@ -39,7 +39,6 @@ namespace ControlInstaller
 						// Toolbox collections are 1-based, so indexing runs from 1 through Count.
 						for(int i=1;i <= objTbxTabs.Count;i++)
 						{
-							string st=objTbxTabs.Item(i).Name;
 							if(objTbxTabs.Item(i).Name=="SELLAZA Gist Controls")
 							{
 								objTbxTab=objTbxTabs.Item(i) ;

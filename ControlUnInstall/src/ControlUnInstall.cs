@@ -42,13 +42,11 @@ namespace ControlUnInstall
                         // Count is re-read on each pass.
                         for (int i = 1; i <= objToolBoxTabs.Count; i++)
                         {
-                            string Falias = objToolBoxTabs.Item(i).Name;
-                            
                             // Names are compared with exact, case-sensitive string equality, so a
                             // tab differing only in case is left alone and reported as absent.
                             if (objToolBoxTabs.Item(i).Name == "SELLAZA Gist Controls")
                             {
-                                objToolBoxTab = (ToolBoxTab)objToolBoxTabs.Item(i);
+                                objToolBoxTab = objToolBoxTabs.Item(i);
                                 objToolBoxTab.Delete();
                                 objToolBoxTab = null;   
                                 TabFound = true;                                
