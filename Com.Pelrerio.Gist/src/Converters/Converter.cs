@@ -10,7 +10,7 @@ namespace Com.Pelrerio.Gist.Converters
     public partial class Converter
     {
 
-        const char INV = 'ë';
+        const char INV = Utility.INV;
 
         static IConverter i2fObj;
 
@@ -26,11 +26,11 @@ namespace Com.Pelrerio.Gist.Converters
 
         private string strScript;
 
-        private string[] strScriptNames = new String[11];
+        private string[] strScriptNames = new String[FontInit.m_noOfScripts];
 
         //interface between script names and corresponding classes
 
-        static Utility cc = new Utility();
+        static Utility utility = new Utility();
 
         /// <summary>
         /// strScriptNames first holds 11 slots, one per FontInit entry; a slot with no converter
@@ -38,7 +38,7 @@ namespace Com.Pelrerio.Gist.Converters
         /// </summary>
         public Converter()
         {
-            for (int i = 0; i < 11; i++)
+            for (int i = 0; i < FontInit.m_noOfScripts; i++)
             {
                 if (FontInit.strClassnames[i] != null)
                     strScriptNames[i] = FontInit.strScr[i];
@@ -58,13 +58,13 @@ namespace Com.Pelrerio.Gist.Converters
         {
             int i = 0;
             int count = 0;
-            for (; i < 11; i++)
+            for (; i < FontInit.m_noOfScripts; i++)
                 if (!strScriptNames[i].Equals(""))
                     count++;
             string[] strTemp = new string[count];
             int pos = 0;
             i = 0;
-            for (; i < 11; i++)
+            for (; i < FontInit.m_noOfScripts; i++)
                 if (!strScriptNames[i].Equals(""))
                     strTemp[pos++] = strScriptNames[i];
             // After this the array has no empty entries, and its length is the count of scripts
@@ -176,19 +176,18 @@ namespace Com.Pelrerio.Gist.Converters
             else
             {
                 int i = 0;
-                for (i = 0; i < 11; i++)
+                for (i = 0; i < FontInit.m_noOfScripts; i++)
                     if (strScript == FontInit.strScr[i])
                     {
                         i2fObj = FontInit.strClassnames[i];
                         break;
                     }
 
-                // The loop leaves i at 11 only when no entry in FontInit.strScr matched, so an
-                // unmatched script falls back to the Devanagari converter class.
-                if (i >= 11)
+                // The loop leaves i at m_noOfScripts only when no entry in FontInit.strScr matched,
+                // so an unmatched script falls back to the Devanagari converter class.
+                if (i >= FontInit.m_noOfScripts)
                 {
-                    i = 0;
-                    for (i = 0; i < 11; i++)
+                    for (i = 0; i < FontInit.m_noOfScripts; i++)
                         if ("Devanagari" == FontInit.strScr[i])
                         {
                             i2fObj = FontInit.strClassnames[i];
@@ -213,7 +212,7 @@ namespace Com.Pelrerio.Gist.Converters
         {
             // Script names come from the shared Utility instance, keyed by the attribute
             // character.
-            strScript = cc.getScript(chAtr);
+            strScript = utility.getScript(chAtr);
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace Com.Pelrerio.Gist.Utils
 
         /// <summary>
         /// Returns the first block index whose start is not below iUpto, or the last index if none
-        /// is; e.g. blocks {0,5,9} with iUpto 6 give 1... actually 2. An empty array throws.
+        /// is; e.g. blocks {0,5,9} with iUpto 6 give 2. An empty array throws.
         /// </summary>
         int getCorrectISCIIIndex(int iUpto, int[] isciiBlockArray)
         {
@@ -136,9 +136,9 @@ namespace Com.Pelrerio.Gist.Utils
             int iPos = 0;
 
             // A lone CR gets an LF inserted after it, so every line break ends as CRLF.
-            for (; (iPos = isciiText.ToString().IndexOf('\r', iPos)) >= 0; iPos++)
+            for (; (iPos = isciiText.IndexOf('\r', iPos)) >= 0; iPos++)
             {
-                if (isciiText.Length > iPos + 1 && isciiText.ToString()[iPos + 1] != '\n')
+                if (isciiText.Length > iPos + 1 && isciiText[iPos + 1] != '\n')
                 {
                     sb.Insert(++iPos, '\n');
                     isciiText = sb.ToString();
