@@ -20,7 +20,7 @@ namespace iPluginUsrCtrlSample
 		protected System.Web.UI.WebControls.TextBox txtAddress;
 		protected System.Web.UI.WebControls.TextBox txtTaluka;
 		protected System.Web.UI.WebControls.Button Button1;
-		String g_sFonstInstallerCLSID ="";
+		String g_sFontInstallerCLSID ="";
 		String g_sFontInstallerName ="";
 		String g_sAppliedFontName ="";
 
@@ -53,7 +53,7 @@ namespace iPluginUsrCtrlSample
 
 				//Set the FontInstallerObject codeBase and CLASSID with values stored in page variables
 				string strInstallerTag = "<OBJECT id=\"FontInstaller1\" style=\"LEFT: 0px; TOP: 0px\" codeBase=\"./IE/CAB/{0}\" height=\"0\"\r\n\t\t\t\t\t\t\t\t\t\t\t\t\twidth=\"0\" classid=\"CLSID:{1}\" VIEWASTEXT>\r\n\t\t\t\t\t\t\t\t\t\t\t\t\t</OBJECT>";
-				ltrFontInstallerObjTag.Text = String.Format(strInstallerTag, g_sFontInstallerName,g_sFonstInstallerCLSID);
+				ltrFontInstallerObjTag.Text = String.Format(strInstallerTag, g_sFontInstallerName,g_sFontInstallerCLSID);
 
 
 				//For Sample Purpose we are enabling and disabling the iPlugin on specified events
@@ -255,7 +255,7 @@ namespace iPluginUsrCtrlSample
 
 			if(bStatus)
 			{
-				g_sFonstInstallerCLSID	=	sCLSID;
+				g_sFontInstallerCLSID	=	sCLSID;
 				g_sFontInstallerName	=	sPluginName;
 				g_sAppliedFontName		=	sMnemonicString;
 			}
