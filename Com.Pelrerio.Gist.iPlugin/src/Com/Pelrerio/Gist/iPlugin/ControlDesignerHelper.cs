@@ -41,11 +41,11 @@ namespace Com.Pelrerio.Gist.iPlugin
         [DllImport("ole32.dll")]
         private static extern int CreateBindCtx(int reserved, out UCOMIBindCtx ppbc);
 
-        private void GetMSDEVFromGIT(string left, string right)
+        private void GetMSDEVFromROT(string left, string right)
         {
             try
             {
-                int lngelFetched;
+                int lngFetched;
                 
                 UCOMIRunningObjectTable oprot;
                 GetRunningObjectTable(0, out oprot);
@@ -61,7 +61,7 @@ namespace Com.Pelrerio.Gist.iPlugin
 
                 UCOMIMoniker[] monikerList = new UCOMIMoniker[1];
                 // Scans every running-object entry; if several match, the last one bound wins.
-                while (oEnumMoniker.Next(1, monikerList, out lngelFetched) == 0)
+                while (oEnumMoniker.Next(1, monikerList, out lngFetched) == 0)
                 {
                     CreateBindCtx(0, out oBindCtx);
                     monikerList[0].GetDisplayName(oBindCtx, null, out strMonikerName);
@@ -107,7 +107,7 @@ namespace Com.Pelrerio.Gist.iPlugin
 
             // The prefix and the current process id are the two ends of the display name being
             // matched.
-            GetMSDEVFromGIT("!VisualStudio.DTE.7.1", Process.GetCurrentProcess().Id.ToString());
+            GetMSDEVFromROT("!VisualStudio.DTE.7.1", Process.GetCurrentProcess().Id.ToString());
             if (_oDTE != null)
             {
                 Array proj = (Array)_oDTE.ActiveSolutionProjects;

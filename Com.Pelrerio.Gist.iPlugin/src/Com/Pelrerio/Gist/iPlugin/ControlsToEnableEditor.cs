@@ -13,7 +13,6 @@ namespace Com.Pelrerio.Gist.iPlugin
         public override object EditValue(ITypeDescriptorContext tdc, System.IServiceProvider sp, object obj)
         {
             iPlControlsToEnableEditorDlg Dlg = new iPlControlsToEnableEditorDlg();
-            string[] names = (string[])obj;
             if (Dlg.ShowDialog() == DialogResult.OK)
             {
                 // An empty list after OK yields null rather than an empty array.

@@ -242,8 +242,8 @@ namespace Com.Pelrerio.Gist.iPlugin
 			// array means nothing is enabled yet.
 			alOnPageControlsList = iPluginCtrl.GetPageControlList();
 			anArray = iPluginCtrl.GetControlsToEnableList();
-			System.Collections.IEnumerator enumContrlsOnPage = alOnPageControlsList.GetEnumerator();
-			while(enumContrlsOnPage.MoveNext())
+			System.Collections.IEnumerator enumControlsOnPage = alOnPageControlsList.GetEnumerator();
+			while(enumControlsOnPage.MoveNext())
 			{
 				i = 0;
 				Flag = 0;
@@ -253,7 +253,7 @@ namespace Com.Pelrerio.Gist.iPlugin
 					{
 						// The page list must hold strings, because any other item type throws
 						// InvalidCastException on this cast.
-						if ((string)enumContrlsOnPage.Current == anArray[i])
+						if ((string)enumControlsOnPage.Current == anArray[i])
 						{
 							Flag = 1;
 						}
@@ -261,7 +261,7 @@ namespace Com.Pelrerio.Gist.iPlugin
 					}
 				}
 				if (Flag == 0)
-					this.LstControlsOnPage.Items.Add((string)enumContrlsOnPage.Current);
+					this.LstControlsOnPage.Items.Add((string)enumControlsOnPage.Current);
 			}
 			// Every enable-list name is shown, even one that is not among the page controls. For
 			// example, page controls A, B, C with enable list B, D give a page list of A, C and an
@@ -318,8 +318,6 @@ namespace Com.Pelrerio.Gist.iPlugin
 			{
 				button1.Enabled = false;
 			}
-
-			return;
 		}
 
 		private void AddBtn_Click(object sender, System.EventArgs e)
@@ -466,7 +464,6 @@ namespace Com.Pelrerio.Gist.iPlugin
 			if (LstControlsOnPage.Items.Count > 0)
 			{
 				LstControlsOnPage.SelectedIndex = 0;
-				LstControlsOnPage.SelectedIndex = 0;
 				AddBtn.Enabled = true;
 				btnAddAll.Enabled = true;
 				RemoveBtn.Enabled = false;
@@ -538,7 +535,6 @@ namespace Com.Pelrerio.Gist.iPlugin
 		{
 			if (lstControlsToEnable.Items.Count > 0)
 			{
-				lstControlsToEnable.SelectedIndex = 0;
 				lstControlsToEnable.SelectedIndex = 0;
 				RemoveBtn.Enabled = true;
 				btnRemoveAll.Enabled = true;

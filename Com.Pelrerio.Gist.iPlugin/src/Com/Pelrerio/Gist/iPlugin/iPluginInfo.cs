@@ -25,7 +25,7 @@ namespace Com.Pelrerio.Gist.iPlugin
         //Constant attribute values representing the Element number reference from the array whose content is Font Installer CLS ID 
         // i.e 3rd element of a row of a two dimensional ipluginData array is the Font Installer CLS ID.
         
-        private const int FONTONSTALLCLSIDINDEX  = 3;
+        private const int FONTINSTALLCLSIDINDEX  = 3;
 
         //Constant attribute values representing the Element number reference from the array whose content is Font Installer Extension Control Handle 
         // i.e 4th element of a row of a two dimensional ipluginData array is the CAB Name
@@ -118,7 +118,7 @@ namespace Com.Pelrerio.Gist.iPlugin
                 //Searching the string by comparing it with the selected element of the sub array
                 if(iPluginData[ i , nIndex ].ToUpper() == sSearchParam.ToUpper())
                 {
-                   return ( iPluginData[i , FONTONSTALLCLSIDINDEX ] ) ;                                        
+                   return ( iPluginData[i , FONTINSTALLCLSIDINDEX ] ) ;                                        
                 }
                 
             }
@@ -249,9 +249,9 @@ namespace Com.Pelrerio.Gist.iPlugin
                     }
                     else
                     {
-                        if(inParamInfo == FONTONSTALLCLSIDINDEX)
+                        if(inParamInfo == FONTINSTALLCLSIDINDEX)
                         {
-                            nIndex = FONTONSTALLCLSIDINDEX;
+                            nIndex = FONTINSTALLCLSIDINDEX;
                         }
                         else
                         {

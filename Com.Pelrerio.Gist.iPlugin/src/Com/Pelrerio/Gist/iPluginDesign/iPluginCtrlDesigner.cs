@@ -75,7 +75,7 @@ namespace Com.Pelrerio.Gist.iPluginDesign
             objiPluginCtrl = (iPluginCtrl)Component;
 
             //Ge the site object from control on which the designer is being called
-            System.ComponentModel.ISite objCtrlSite = (ISite)Component.Site ;
+            System.ComponentModel.ISite objCtrlSite = Component.Site ;
             
             //Get the Container of the control on which the designer is being called
             IContainer objContainer;
