@@ -725,7 +725,7 @@ namespace Com.Pelrerio.Gist.NetISMConverter
 			int nStart=0,nEnd=UTFToConvert.Length;
 			// The Unicode output can never be longer than the UTF-8 input, so one output character
 			// per input character is allocated.
-			int buf_size=nEnd*1;
+			int buf_size=nEnd;
 			StringBuilder nUNIBuf = new StringBuilder(null,buf_size);
 				
 			try
