@@ -169,7 +169,7 @@ namespace Tests
                     Assert.Equal(new object[] { "txtOld", "txtTaluka", "txtName", "txtAddress" }, Items(dlg.LstControlsOnPage));
                     Click(dlg, "btnAddAll");
                     Select(dlg.lstControlsToEnable, 0);
-                    Click(dlg, "button1");
+                    Click(dlg, "btnRemoveFromList");
                     // "Remove From List" drops the name from both lists
                     Assert.Equal(new object[] { "txtTaluka", "txtName", "txtAddress" }, Items(dlg.lstControlsToEnable));
                     Assert.Empty(dlg.LstControlsOnPage.Items);

@@ -16,7 +16,7 @@ namespace Com.Pelrerio.Gist.iPlugin
 
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Label label4;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button btnRemoveFromList;
 		private System.Windows.Forms.Button btnAddAll;
 		private System.Windows.Forms.Button btnRemoveAll;
 		/// <summary>
@@ -66,7 +66,7 @@ namespace Com.Pelrerio.Gist.iPlugin
 			this.label3 = new System.Windows.Forms.Label();
 			this.label4 = new System.Windows.Forms.Label();
 
-			this.button1 = new System.Windows.Forms.Button();
+			this.btnRemoveFromList = new System.Windows.Forms.Button();
 			this.btnAddAll = new System.Windows.Forms.Button();
 			this.btnRemoveAll = new System.Windows.Forms.Button();
 			this.SuspendLayout();
@@ -172,14 +172,14 @@ namespace Com.Pelrerio.Gist.iPlugin
 			this.label4.TabIndex = 6;
 			this.label4.Text = "Controls To &Enable";
 			// 
-			// button1
+			// btnRemoveFromList
 			// 
-			this.button1.Location = new System.Drawing.Point(232, 248);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(112, 24);
-			this.button1.TabIndex = 8;
-			this.button1.Text = "Remove From &List";
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.btnRemoveFromList.Location = new System.Drawing.Point(232, 248);
+			this.btnRemoveFromList.Name = "btnRemoveFromList";
+			this.btnRemoveFromList.Size = new System.Drawing.Size(112, 24);
+			this.btnRemoveFromList.TabIndex = 8;
+			this.btnRemoveFromList.Text = "Remove From &List";
+			this.btnRemoveFromList.Click += new System.EventHandler(this.btnRemoveFromList_Click);
 			// 
 			// btnAddAll
 			// 
@@ -207,7 +207,7 @@ namespace Com.Pelrerio.Gist.iPlugin
 			this.ClientSize = new System.Drawing.Size(362, 319);
 			this.Controls.Add(this.btnRemoveAll);
 			this.Controls.Add(this.btnAddAll);
-			this.Controls.Add(this.button1);
+			this.Controls.Add(this.btnRemoveFromList);
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(this.label2);
@@ -307,16 +307,16 @@ namespace Com.Pelrerio.Gist.iPlugin
 			
 				if (lstControlsToEnable.SelectedItems.Count <= 0)
 				{
-					button1.Enabled = false;
+					btnRemoveFromList.Enabled = false;
 				}
 				else
 				{
-					button1.Enabled = true;
+					btnRemoveFromList.Enabled = true;
 				}
 			}
 			else
 			{
-				button1.Enabled = false;
+				btnRemoveFromList.Enabled = false;
 			}
 		}
 
@@ -342,7 +342,7 @@ namespace Com.Pelrerio.Gist.iPlugin
 			{
 				// Selecting the first remaining item raises
 				// LstControlsOnPage_SelectedIndexChanged, which clears any enable-list selection
-				// before button1 is set below.
+				// before btnRemoveFromList is set below.
 				LstControlsOnPage.SelectedIndex = 0;
 				AddBtn.Enabled = true;
 				btnAddAll.Enabled = true;
@@ -364,16 +364,16 @@ namespace Com.Pelrerio.Gist.iPlugin
 				
 				if (lstControlsToEnable.SelectedItems.Count <= 0)
 				{
-					button1.Enabled = false;
+					btnRemoveFromList.Enabled = false;
 				}
 				else
 				{
-					button1.Enabled = true;
+					btnRemoveFromList.Enabled = true;
 				}
 			}
 			else
 			{
-				button1.Enabled = false;
+				btnRemoveFromList.Enabled = false;
 			}
 		}
 
@@ -412,16 +412,16 @@ namespace Com.Pelrerio.Gist.iPlugin
 			{
 				if (lstControlsToEnable.SelectedItems.Count <= 0)
 				{
-					button1.Enabled = false;
+					btnRemoveFromList.Enabled = false;
 				}
 				else
 				{
-					button1.Enabled = true;
+					btnRemoveFromList.Enabled = true;
 				}
 			}
 			else
 			{
-				button1.Enabled = false;
+				btnRemoveFromList.Enabled = false;
 			}
 		}
 
@@ -429,7 +429,7 @@ namespace Com.Pelrerio.Gist.iPlugin
 		/// This drops the selected names outright. Unlike RemoveBtn, it does not return them to the
 		/// page list.
 		/// </summary>
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnRemoveFromList_Click(object sender, System.EventArgs e)
 		{
 			int i =0;
 			object[] objTemp = new object[lstControlsToEnable.SelectedItems.Count];
@@ -444,13 +444,13 @@ namespace Com.Pelrerio.Gist.iPlugin
 			if (lstControlsToEnable.Items.Count <= 0)
 			{
 				btnRemoveAll.Enabled = false;
-				button1.Enabled = false;
+				btnRemoveFromList.Enabled = false;
 				RemoveBtn.Enabled = false;
 				LstControlsOnPage.Focus();
 			}
 			else
 			{
-				button1.Enabled = true;
+				btnRemoveFromList.Enabled = true;
 				lstControlsToEnable.Focus();
 			}
 		}
@@ -479,16 +479,16 @@ namespace Com.Pelrerio.Gist.iPlugin
 				
 				if (lstControlsToEnable.SelectedItems.Count <= 0)
 				{
-					button1.Enabled = false;
+					btnRemoveFromList.Enabled = false;
 				}
 				else
 				{
-					button1.Enabled = true;
+					btnRemoveFromList.Enabled = true;
 				}
 			}
 			else
 			{
-				button1.Enabled = false;
+				btnRemoveFromList.Enabled = false;
 			}
 		}
 
@@ -496,7 +496,7 @@ namespace Com.Pelrerio.Gist.iPlugin
 		{
 						
 			// Only one list holds a selection at a time. Choosing in the page list clears every
-			// selection in the enable list, so button1 always ends up disabled here.
+			// selection in the enable list, so btnRemoveFromList always ends up disabled here.
 			if (this.lstControlsToEnable.SelectedItems.Count > 0)
 			{
 				int i =0;
@@ -513,16 +513,16 @@ namespace Com.Pelrerio.Gist.iPlugin
 				{
 					if (lstControlsToEnable.SelectedItems.Count <= 0)
 					{
-						button1.Enabled = false;
+						btnRemoveFromList.Enabled = false;
 					}
 					else
 					{
-						button1.Enabled = true;
+						btnRemoveFromList.Enabled = true;
 					}
 				}
 				else
 				{
-					button1.Enabled = false;
+					btnRemoveFromList.Enabled = false;
 				}
 			}
 		}
@@ -549,16 +549,16 @@ namespace Com.Pelrerio.Gist.iPlugin
 				
 				if (lstControlsToEnable.SelectedItems.Count <= 0)
 				{
-					button1.Enabled = false;
+					btnRemoveFromList.Enabled = false;
 				}
 				else
 				{
-					button1.Enabled = true;
+					btnRemoveFromList.Enabled = true;
 				}
 			}
 			else
 			{
-				button1.Enabled = false;
+				btnRemoveFromList.Enabled = false;
 			}
 		}
 
@@ -569,16 +569,16 @@ namespace Com.Pelrerio.Gist.iPlugin
 			
 				if (lstControlsToEnable.SelectedItems.Count <= 0)
 				{
-					button1.Enabled = false;
+					btnRemoveFromList.Enabled = false;
 				}
 				else
 				{
-					button1.Enabled = true;
+					btnRemoveFromList.Enabled = true;
 				}
 			}
 			else
 			{
-				button1.Enabled = false;
+				btnRemoveFromList.Enabled = false;
 			}
 
 			// This mirrors the page-list handler. A selection here clears the page list's
@@ -626,16 +626,16 @@ namespace Com.Pelrerio.Gist.iPlugin
 			
 					if (lstControlsToEnable.SelectedItems.Count <= 0)
 					{
-						button1.Enabled = false;
+						btnRemoveFromList.Enabled = false;
 					}
 					else
 					{
-						button1.Enabled = true;
+						btnRemoveFromList.Enabled = true;
 					}
 				}
 				else
 				{
-					button1.Enabled = false;
+					btnRemoveFromList.Enabled = false;
 				}
 			}
 
